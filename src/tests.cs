@@ -23,6 +23,8 @@ public class tests : MonoBehaviour
     void Start()
     {
         toPos = new Vector3[15];
+        ini();
+        AddPos();
 
         Debug.Log("unity start----------测试");
     }
