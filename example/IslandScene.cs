@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public class IslandScene
 {
-    public const int IslandCount = 15;
+    const int IslandCount = 15;
 
     readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
 

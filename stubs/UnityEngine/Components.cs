@@ -9,7 +9,7 @@ namespace UnityEngine
     /// </summary>
     public class Camera : Component
     {
-        public const float screenWidth = 800f, screenHeight = 600f;
+        const float screenWidth = 800f, screenHeight = 600f;
 
         public float fieldOfView = 60f;
 

@@ -80,7 +80,7 @@ namespace UnityEngine
             Input.held.Clear();
         }
 
-        internal static IEnumerable<T> Active<T>() =>
+        internal static T[] Active<T>() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToArray();
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) =>
@@ -108,7 +108,7 @@ namespace UnityEngine
         // Calls OnTriggerEnter and OnTriggerExit on both objects' scripts as a trigger's overlaps change.
         static void Triggers()
         {
-            Collider[] colliders = Active<Collider>().ToArray();
+            Collider[] colliders = Active<Collider>();
             Vector3[] centres = colliders.Select(c => c.transform.position).ToArray();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Length; i++)
@@ -175,7 +175,7 @@ namespace UnityEngine
 
     public enum KeyCode { A, D, E, Q, S, W, Z, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
