@@ -66,9 +66,10 @@ namespace UnityEngine
         internal float Hit(Ray ray)
         {
             float near = 0f, far = float.MaxValue;
+            Vector3 centre = transform.position;
             for (int axis = 0; axis < 3; axis++)
             {
-                float low = transform.position[axis] - size[axis] / 2f, high = low + size[axis];
+                float low = centre[axis] - size[axis] / 2f, high = low + size[axis];
                 float from = ray.origin[axis], step = ray.direction[axis];
                 if (Math.Abs(step) < 1e-9f)
                 {
