@@ -15,7 +15,14 @@ public static class Program
         Engine.Frame();
         for (string line; (line = Console.ReadLine()) != null;)
         {
-            if (line.Trim().Length > 0) Play(scene, line);
+            try
+            {
+                if (line.Trim().Length > 0) Play(scene, line);
+            }
+            catch (Exception e)
+            {
+                Debug.Log(e.GetType().Name + ": " + e.Message); // as the engine logs what a script throws, and plays on
+            }
         }
     }
 

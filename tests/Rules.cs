@@ -1,4 +1,6 @@
 // The rules, branches and error paths that the jobs rest on.
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -37,6 +39,16 @@ public class Rules : Play
         Launch();
         Assert.Contains("Connection refused", Log);
         Assert.Equal("Island 0", Labels[0]);
+    }
+
+    [Fact]
+    public void TheHostLogsWhatAnEventThrowsAndPlaysOn()
+    {
+        Engine.Clear();
+        Console.SetIn(new StringReader("button No Such Button\nandroid {\"token\":\"t\",\"uid\":\"6948\"}\nframes 1\n"));
+        Program.Main(new[] { url });
+        Assert.Contains("KeyNotFoundException: The given key 'No Such Button' was not present in the dictionary.", Log);
+        Assert.Contains("财岛的名字是=财务管理", Log);
     }
 
     [Fact]
