@@ -98,7 +98,7 @@ public class JosnHelper
 			  }
 
                 //类别
-                if (((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+                if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
                 {
                     if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
                     {
@@ -183,7 +183,7 @@ public class JosnHelper
             }
 
             //类别
-            if (((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+            if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
             {
                 if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
                 {
@@ -244,7 +244,7 @@ public class JosnHelper
             }
 
             //类别
-            if (((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+            if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
             {
                 if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
                 {

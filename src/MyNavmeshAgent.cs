@@ -690,6 +690,7 @@ public class MyNavmeshAgent : MonoBehaviour
 				{
                     Debug.Log("点击的2是=" + mHit.transform.name);
 					canIdle = true;
+					stateID = 0;
 					ToPos = mHit.point;
 
 					WorldClickPosition = ToPos;
@@ -744,6 +745,7 @@ public class MyNavmeshAgent : MonoBehaviour
 
             canIdle = true;
             agent.SetDestination(pos);
+            ToPos = agent.destination;
 
 
 			// 设置速度

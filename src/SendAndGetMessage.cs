@@ -151,7 +151,7 @@ public class SendAndGetMessage : MonoBehaviour
        net mynet = GameObject.Find("net").GetComponent<net>();
         m_GetMessage = m_DataName;
 
-        if(myAgent)
+        if(!myAgent)
         {
             myAgent = GameObject.Find("AiDa").GetComponent<MyNavmeshAgent>();
         }
@@ -224,7 +224,14 @@ public class SendAndGetMessage : MonoBehaviour
     /// <param name="m_Message"></param>
     public static void AnAndIosSendMessage(string m_Message)
     {
-        AndroidSendMessage(m_Message);
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            IOSSendMessage(m_Message);
+        }
+        else
+        {
+            AndroidSendMessage(m_Message);
+        }
 
 
     }

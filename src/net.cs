@@ -18,7 +18,7 @@ public enum Loadtype
 
 public class net : MonoBehaviour
 {
-    public string baseurl = "http://testapi.school.example/Dushu/Cloud/list";
+    public string baseurl = "https://testapi.school.example/Dushu/Cloud/list";
 
     public string token = "YOUR_TOKEN";
     public string uid = "2231";

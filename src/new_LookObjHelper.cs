@@ -238,7 +238,7 @@ public class BaseFingerHelper : MonoBehaviour
 public class LookObjHelper : BaseFingerHelper
 {
     /// <summary>
-    /// Used as the yaw in euler angles and also as the local x offset by the left and right steps.
+    /// The yaw in euler angles; the left and right steps move the local x offset alone.
     /// </summary>
     public static float m_LeftRightTemp = 0f;
 
@@ -341,7 +341,6 @@ public class LookObjHelper : BaseFingerHelper
         {
             islrguiwei = false;
             // Recentres the horizontal offset without changing the rotation.
-            m_LeftRightTemp = 0f;
             m_LeftRight.transform.localPosition = Vector3.zero;
         }
     }
@@ -429,15 +428,13 @@ public class LookObjHelper : BaseFingerHelper
         {
             if (m_LeftRight.transform.position.x < rightBound)
             {
-                LookObjHelper.m_LeftRightTemp += m_FuDu* moveBounds;
-                m_LeftRight.transform.localPosition = new Vector3(LookObjHelper.m_LeftRightTemp, 0f,0);
+                m_LeftRight.transform.localPosition = new Vector3(m_LeftRight.transform.localPosition.x + m_FuDu* moveBounds, 0f,0);
             }
         }, delegate
         {
             if (m_LeftRight.transform.position.x > leftBound)
             {
-                LookObjHelper.m_LeftRightTemp -= m_FuDu* moveBounds;
-                m_LeftRight.transform.localPosition = new Vector3(LookObjHelper.m_LeftRightTemp, 0f, 0);
+                m_LeftRight.transform.localPosition = new Vector3(m_LeftRight.transform.localPosition.x - m_FuDu* moveBounds, 0f, 0);
             }
         }, delegate
         {
@@ -446,7 +443,7 @@ public class LookObjHelper : BaseFingerHelper
                 LookObjHelper.m_UpDownTemp -= m_FuDu;
                 LookObjHelper.isMove = false;
             }
-            this.m_LeftRight.transform.eulerAngles = new Vector3(LookObjHelper.m_UpDownTemp, LookObjHelper.m_LeftRightTemp, 0f);
+            this.m_LeftRight.transform.localEulerAngles = new Vector3(LookObjHelper.m_UpDownTemp, LookObjHelper.m_LeftRightTemp, 0f);
         }, delegate
         {
             if (LookObjHelper.m_UpDownTemp <= this.m_MaxUp)

@@ -49,7 +49,7 @@ public class ssswww : MonoBehaviour
         }
         else
         {
-            ss.text="网络wifi";
+            bt();
         }
     }
 

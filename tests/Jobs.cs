@@ -17,6 +17,8 @@ public class Jobs : Play
         Assert.Equal(("t", "6948"), (GlobalData.mToken, GlobalData.mUid));
         Assert.Equal(new[] { "管理学原理", "供应链管理", "战略管理", "财务管理", "招聘与配置", "培训与开发", "绩效管理", "薪酬管理", "员工关系", "组织行为学", "市场营销", "生产运作管理", "质量管理", "精益生产", "项目管理" }, Labels);
         Assert.Equal("101 102 103 104 105 106 107 108 109 110 112 113 114 115 116".Split(' '), Agent.allClick.Select(c => c.SeekID));
+        JosnHelper.ZiDongJieXiNew("{\"data\":[{\"cloudName\":\"物理\",\"cloudId\":\"9\"}]}");
+        Assert.Equal(("管理学", "9"), (Labels[0], Agent.allClick[0].SeekID));
     }
 
     [Fact]
@@ -47,7 +49,7 @@ public class Jobs : Play
     [Fact]
     public void ClickingTheGroundWalksThereWithTheClickEffects()
     {
-        Agent.stateID = 3;
+        Host("button 2");
         Vector3 screen = Click(new Vector3(3f, 0f, 2f));
         Assert.Equal("walk", State("AiDaModel"));
         Near(new Vector3(3f, 0f, 2f), Position("ClickDot1"));
@@ -62,7 +64,7 @@ public class Jobs : Play
         Assert.False(scene["ClickDot1"].activeInHierarchy);
         Host("frames 90");
         Near(new Vector3(-2f, 0f, 3f), Position("AiDa"));
-        Assert.Equal(("nomove", "openDoor", "start", 0), (State("AiDaModel"), State("Door 2"), State("Effect 2"), Agent.stateID));
+        Assert.Equal(("nomove", "close", 0), (State("AiDaModel"), State("Door 2"), Agent.stateID));
     }
 
     [Fact]
@@ -105,6 +107,10 @@ public class Jobs : Play
         LookObjHelper.SetCanDo(false);
         Host("key S 5", "key D 5", "key Q 5");
         Assert.Equal("35.0 0.5 45.0", Camera());
+        LookObjHelper.SetCanDo(true);
+        scene["CameraRig"].transform.eulerAngles = new Vector3(0f, 90f, 0f);
+        Host("key W");
+        Near(new Vector3(34f, 0f, 0f), Look.localEulerAngles);
     }
 
     string Camera() => FormattableString.Invariant($"{Pitch:F1} {Look.position.x:F1} {Fov:F1}");
@@ -116,6 +122,8 @@ public class Jobs : Play
         Host("frames 1");
         Near(new Vector3(20f, 90f, 0f), Look.localEulerAngles);
         Assert.Equal(40f, Fov);
+        Host("key A");
+        Near(new Vector3(0.1f, 0f, 0f), Look.localPosition);
         LookObjHelper.SetIndex(scene["Sun"], scene["AiDa"]);
         Host("frames 1");
         Assert.Equal(18f, Fov);
@@ -172,6 +180,8 @@ public class Jobs : Play
         Near(new Vector3(0f, 10f, -20f), Look.position);
         Near(new Vector3(20f, 192f, 0f), Look.eulerAngles);
         Assert.Equal(70f, Fov);
+        Host("button 0", "key S");
+        Near(new Vector3(21f, 192f, 0f), Look.eulerAngles);
     }
 
     [Fact]
@@ -295,6 +305,10 @@ public class Jobs : Play
         Host("key 6", "frames 1");
         Assert.Equal(new[] { "经济学", "会计学", "统计学", "第4门课程" }, Labels.Take(4));
         Assert.Equal(new[] { "201", "202", "203" }, Agent.allClick.Take(3).Select(c => c.SeekID));
+        JosnHelper.GetDataList("[{\"cloudName\":\"物理\",\"cloudId\":\"9\"}]");
+        Assert.Equal("物理", Labels[0]);
+        JosnHelper.ZiDongJieXi("{\"data\":[{\"cloudName\":\"化学\",\"cloudId\":\"8\"}]}");
+        Assert.Equal("化学", Labels[0]);
     }
 
     [Fact]
@@ -376,6 +390,9 @@ public class Jobs : Play
         Assert.Equal(new[] { "UnityEntering", "a", "b", "c" }.Select(m => "AndroidCallBack(" + m + ")"), AndroidJavaObject.received);
         SendAndGetMessage.IOSSendMessage("d");
         Assert.Equal("d", Marshal.PtrToStringUTF8(LastMessageToIOS()));
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        SendAndGetMessage.AnAndIosSendMessage("e");
+        Assert.Equal(("e", 4), (Marshal.PtrToStringUTF8(LastMessageToIOS()), AndroidJavaObject.received.Count));
     }
 
     [Fact]

@@ -24,6 +24,7 @@ public abstract class Play : IDisposable
         Engine.Clear();
         Reload();
         Application.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Application.platform = RuntimePlatform.Android;
         AndroidJavaObject.received.Clear();
         Console.SetOut(log);
         scene = new IslandScene(url);

@@ -154,7 +154,6 @@ namespace UnityEngine.AI
     /// </summary>
     public class NavMeshAgent : Component
     {
-        Vector3 destination;
         bool walking;
 
         public float speed = 3.5f;
@@ -162,6 +161,11 @@ namespace UnityEngine.AI
         public Vector3 nextPosition => transform.position;
 
         public Vector3 pathEndPosition => destination;
+
+        /// <summary>
+        /// The stand-in has no navmesh to project onto, so this is the target as it was set.
+        /// </summary>
+        public Vector3 destination { get; private set; }
 
         public bool SetDestination(Vector3 target)
         {

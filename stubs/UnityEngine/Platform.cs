@@ -10,8 +10,15 @@ namespace UnityEngine
 {
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
+    public enum RuntimePlatform { Android, IPhonePlayer }
+
     public static class Application
     {
+        /// <summary>
+        /// The player plays as the Android app unless a test sets the iOS one.
+        /// </summary>
+        public static RuntimePlatform platform = RuntimePlatform.Android;
+
         /// <summary>
         /// Set by the host or a test to override the machine's network; null reads the machine.
         /// </summary>
