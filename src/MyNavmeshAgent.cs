@@ -741,8 +741,6 @@ public class MyNavmeshAgent : MonoBehaviour
     {
         if (agent != null)
         {
-            ToPos = pos;
-
             canIdle = true;
             agent.SetDestination(pos);
             ToPos = agent.destination;
