@@ -72,8 +72,7 @@ public class BaseFingerHelper : MonoBehaviour
                 this.y = Input.GetAxis("Mouse Y");
                 // A null result (no motion, or an exact diagonal) matches no case, so nothing
                 // fires.
-                string text = this.SlideCharge(this.x, this.y);
-                switch (text)
+                switch (this.SlideCharge(this.x, this.y))
                 {
                     case "left":
                         m_Left();
@@ -99,21 +98,21 @@ public class BaseFingerHelper : MonoBehaviour
         // ignored.
         if (Input.touchCount > 1 && (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved))
         {
-            Vector2 position = Input.GetTouch(0).position;
-            Vector2 position2 = Input.GetTouch(1).position;
+            Vector2 newPosition1 = Input.GetTouch(0).position;
+            Vector2 newPosition2 = Input.GetTouch(1).position;
             // -1 means the fingers closed (m_Mix), 1 means they spread (m_Max), and 0 fires
             // nothing.
-            if (this.isEnlarge(this.oldPosition1, this.oldPosition2, position, position2) == -1)
+            if (this.isEnlarge(this.oldPosition1, this.oldPosition2, newPosition1, newPosition2) == -1)
             {
                 m_Mix();
             }
-            else if (this.isEnlarge(this.oldPosition1, this.oldPosition2, position, position2) == 1)
+            else if (this.isEnlarge(this.oldPosition1, this.oldPosition2, newPosition1, newPosition2) == 1)
             {
                 m_Max();
             }
             // Stored after the comparison so the next frame measures the change since this one.
-            this.oldPosition1 = position;
-            this.oldPosition2 = position2;
+            this.oldPosition1 = newPosition1;
+            this.oldPosition2 = newPosition2;
         }
         // The keys form an else-if chain, so only the first held key in W, S, A, D, Q, E, Z order
         // acts, and it repeats every frame while held.
@@ -168,22 +167,20 @@ public class BaseFingerHelper : MonoBehaviour
     /// </summary>
     private int isEnlarge(Vector2 oP1, Vector2 oP2, Vector2 nP1, Vector2 nP2)
     {
-        float num = (oP1.x - oP2.x) * (oP1.x - oP2.x) + (oP1.y - oP2.y) * (oP1.y - oP2.y);
-        float num2 = (nP1.x - nP2.x) * (nP1.x - nP2.x) + (nP1.y - nP2.y) * (nP1.y - nP2.y);
-        int result;
-        if (num < num2)
+        float oldDistance = (oP1.x - oP2.x) * (oP1.x - oP2.x) + (oP1.y - oP2.y) * (oP1.y - oP2.y);
+        float newDistance = (nP1.x - nP2.x) * (nP1.x - nP2.x) + (nP1.y - nP2.y) * (nP1.y - nP2.y);
+        if (oldDistance < newDistance)
         {
-            result = 1;
+            return 1;
         }
-        else if (num > num2)
+        else if (oldDistance > newDistance)
         {
-            result = -1;
+            return -1;
         }
         else
         {
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     /// <summary>
@@ -192,42 +189,40 @@ public class BaseFingerHelper : MonoBehaviour
     /// </summary>
     private string SlideCharge(float x, float y)
     {
-        string result;
         if (Mathf.Abs(x) > Mathf.Abs(y))
         {
             if (x < 0f)
             {
-                result = "left";
+                return "left";
             }
             else if (x > 0f)
             {
-                result = "right";
+                return "right";
             }
             else
             {
-                result = null;
+                return null;
             }
         }
         else if (Mathf.Abs(x) < Mathf.Abs(y))
         {
             if (y < 0f)
             {
-                result = "down";
+                return "down";
             }
             else if (y > 0f)
             {
-                result = "up";
+                return "up";
             }
             else
             {
-                result = null;
+                return null;
             }
         }
         else
         {
-            result = null;
+            return null;
         }
-        return result;
     }
 }
 
@@ -362,18 +357,12 @@ public class LookObjHelper : BaseFingerHelper
     /// Stores a home view as yaw, pitch, field of view and queues a snap for the next Update.
     /// isMove stays true until a tilt or zoom step clears it.
     /// </summary>
-    public static void SetGuiWei(float m_V, float m_V001, float m_V002)
+    public static void SetGuiWei(float yaw, float pitch, float fieldOfView)
     {
-        m_GuiWei[0] = m_V;
-        m_GuiWei[1] = m_V001;
-        m_GuiWei[2] = m_V002;
-        Debug.Log(string.Format("{0}--{1}--{2}--{3}", new object[]
-        {
-            "设置值",
-            m_GuiWei[0],
-            m_GuiWei[1],
-            m_GuiWei[2]
-        }));
+        m_GuiWei[0] = yaw;
+        m_GuiWei[1] = pitch;
+        m_GuiWei[2] = fieldOfView;
+        Debug.Log(string.Format("{0}--{1}--{2}--{3}", "设置值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
         LookObjHelper.CameraHoming();
         LookObjHelper.isMove = true;
     }
@@ -382,29 +371,23 @@ public class LookObjHelper : BaseFingerHelper
     /// The first argument is pitch and the second is yaw, the reverse of SetGuiWei. Input stops at
     /// once and resumes in lookOK after time seconds.
     /// </summary>
-    public static void SetGuiWeiRotate(float m_V, float m_V001, float m_V002, float time)
+    public static void SetGuiWeiRotate(float pitch, float yaw, float fieldOfView, float time)
     {
-        m_GuiWei[0] = m_V001;
-        m_GuiWei[1] = m_V;
-        m_GuiWei[2] = m_V002;
+        m_GuiWei[0] = yaw;
+        m_GuiWei[1] = pitch;
+        m_GuiWei[2] = fieldOfView;
         LookObjHelper.m_GuiWeiTime = time;
-        Debug.Log(string.Format("{0}--{1}--{2}--{3}", new object[]
-        {
-            "设置值",
-            m_GuiWei[0],
-            m_GuiWei[1],
-            m_GuiWei[2]
-        }));
+        Debug.Log(string.Format("{0}--{1}--{2}--{3}", "设置值", m_GuiWei[0], m_GuiWei[1], m_GuiWei[2]));
         KeYiXuan = true;
         LookObjHelper.SetCanDo(false);
     }
 
-    private void domove(float m_V, float m_V001, float m_V002, float time)
+    private void domove(float pitch, float yaw, float fieldOfView, float time)
     {
         // RotateMode.Fast turns the shorter way. Only the rotation tween carries the completion
         // callback; both tweens use the same duration.
-        m_LeftRight.transform.DORotate(new Vector3(m_V, m_V001, 0f), time, RotateMode.Fast).OnComplete(new TweenCallback(lookOK));
-        m_Camera.GetComponent<Camera>().DOFieldOfView(m_V002, time);
+        m_LeftRight.transform.DORotate(new Vector3(pitch, yaw, 0f), time, RotateMode.Fast).OnComplete(lookOK);
+        m_Camera.GetComponent<Camera>().DOFieldOfView(fieldOfView, time);
     }
 
     private void lookOK()
@@ -493,10 +476,10 @@ public class LookObjHelper : BaseFingerHelper
     /// Copies world yaw and pitch from two objects into the running values and queues the
     /// field-of-view change. The rig itself only moves on a later tilt step.
     /// </summary>
-    public static void SetIndex(GameObject n_Obj, GameObject n_Obj_002)
+    public static void SetIndex(GameObject yawObj, GameObject pitchObj)
     {
-        m_LeftRightTemp = n_Obj.gameObject.transform.eulerAngles.y;
-        m_UpDownTemp = n_Obj_002.gameObject.transform.eulerAngles.x;
+        m_LeftRightTemp = yawObj.transform.eulerAngles.y;
+        m_UpDownTemp = pitchObj.transform.eulerAngles.x;
         m_CtrlCameraGuiWei = true;
     }
 
