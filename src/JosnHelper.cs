@@ -30,7 +30,7 @@ public class JosnHelper
 			{
 				JsonData jd = JsonMapper.ToObject(data);
 
-				var m_getData = ((JsonData) jd["cloudName"]).ToString().Trim() ;
+				var m_getData = jd[GlobalData.CloudName].ToString().Trim() ;
 				Debug.Log("得到的CloudName是="+ m_getData);
 				return m_getData;
 			}
@@ -83,46 +83,45 @@ public class JosnHelper
         {
 		JsonData jd = JsonMapper.ToObject(data);
 			Debug.Log("得到的全部数据="+data);
-			int countLength = jd.Count;
 		for (int i =0;i<jd.Count;i++)
 		{
 
-			GlobalData.AllCloudName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-			GlobalData.AllCloudID.Add(((JsonData)jd[i]["cloudId"]).ToString().Trim());
+			GlobalData.AllCloudName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+			GlobalData.AllCloudID.Add(jd[i][GlobalData.CloudID].ToString().Trim());
 
-			if (!GlobalData.CloudIdData.ContainsKey(((JsonData)jd[i]["cloudName"]).ToString().Trim()))
+			if (!GlobalData.CloudIdData.ContainsKey(jd[i][GlobalData.CloudName].ToString().Trim()))
 			  {
            
-			  GlobalData.CloudIdData.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim(),((JsonData)jd[i]["cloudId"]).ToString().Trim());
+			  GlobalData.CloudIdData.Add(jd[i][GlobalData.CloudName].ToString().Trim(),jd[i][GlobalData.CloudID].ToString().Trim());
 
 			  }
 
                 //类别
-                if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+                if (jd[i].ContainsKey(GlobalData.ClassStyle) && jd[i][GlobalData.ClassStyle] != null)
                 {
-                    if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
+                    if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(jd[i][GlobalData.ClassStyle].ToString())))
                     {
 
-                        GlobalData.ClassTypeIntData.Add(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString()), ((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                        GlobalData.ClassTypeIntData.Add(int.Parse(jd[i][GlobalData.ClassStyle].ToString()), jd[i][GlobalData.CloudName].ToString().Trim());
                     }
 
-                    if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 4)
+                    if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 4)
                     {
-                        GlobalData.RenName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-                        Debug.Log("放置在人岛屿的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                        GlobalData.RenName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+                        Debug.Log("放置在人岛屿的名字是" + jd[i][GlobalData.CloudName].ToString());
                     }
 
-                    if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 6)
+                    if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 6)
                     {
-                        GlobalData.ChanName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-                        Debug.Log("放置在产岛屿的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                        GlobalData.ChanName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+                        Debug.Log("放置在产岛屿的名字是" + jd[i][GlobalData.CloudName].ToString());
                     }
                 }
                 else
                 {
                     if (!GlobalData.ClassTypeIntData.ContainsKey(999))
                     {
-                        GlobalData.ClassTypeIntData.Add(999, ((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                        GlobalData.ClassTypeIntData.Add(999, jd[i][GlobalData.CloudName].ToString().Trim());
                     }
                 }
             }
@@ -137,8 +136,8 @@ public class JosnHelper
         if (data!=null)
         {
 		JsonData jd = JsonMapper.ToObject(data);
-		GlobalData.mToken = ((JsonData)jd[GlobalData.token]).ToString();
-		GlobalData.mUid = ((JsonData)jd[GlobalData.uid]).ToString();
+		GlobalData.mToken = jd[GlobalData.token].ToString();
+		GlobalData.mUid = jd[GlobalData.uid].ToString();
 		if (todo!=null)
 		{
 			todo();
@@ -172,40 +171,40 @@ public class JosnHelper
         Debug.Log("得到的课程数量是=" + jd.Count);
         for (int i = 0; i < jd.Count; i++)
         {
-            GlobalData.AllCloudName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-            GlobalData.AllCloudID.Add(((JsonData)jd[i]["cloudId"]).ToString().Trim());
+            GlobalData.AllCloudName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+            GlobalData.AllCloudID.Add(jd[i][GlobalData.CloudID].ToString().Trim());
 
-            if (!GlobalData.CloudIdData.ContainsKey(((JsonData)jd[i]["cloudName"]).ToString().Trim()))
+            if (!GlobalData.CloudIdData.ContainsKey(jd[i][GlobalData.CloudName].ToString().Trim()))
             {
 
-                GlobalData.CloudIdData.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim(), ((JsonData)jd[i]["cloudId"]).ToString().Trim());
+                GlobalData.CloudIdData.Add(jd[i][GlobalData.CloudName].ToString().Trim(), jd[i][GlobalData.CloudID].ToString().Trim());
 
             }
 
             //类别
-            if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+            if (jd[i].ContainsKey(GlobalData.ClassStyle) && jd[i][GlobalData.ClassStyle] != null)
             {
-                if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
+                if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(jd[i][GlobalData.ClassStyle].ToString())))
                 {
 
-                    GlobalData.ClassTypeIntData.Add(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString()), ((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                    GlobalData.ClassTypeIntData.Add(int.Parse(jd[i][GlobalData.ClassStyle].ToString()), jd[i][GlobalData.CloudName].ToString().Trim());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 4)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 4)
                 {
-                    GlobalData.RenName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                    GlobalData.RenName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 6)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 6)
                 {
-                    GlobalData.ChanName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                    GlobalData.ChanName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
                 }
             }
             else
             {
                 if (!GlobalData.ClassTypeIntData.ContainsKey(999))
                 {
-                    GlobalData.ClassTypeIntData.Add(999, ((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                    GlobalData.ClassTypeIntData.Add(999, jd[i][GlobalData.CloudName].ToString().Trim());
                 }
 
 
@@ -233,61 +232,61 @@ public class JosnHelper
         Debug.Log("得到的课程数量是=" + jd.Count);
         for (int i = 0; i < jd.Count; i++)
         {
-            GlobalData.AllCloudName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-            GlobalData.AllCloudID.Add(((JsonData)jd[i]["cloudId"]).ToString().Trim());
+            GlobalData.AllCloudName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+            GlobalData.AllCloudID.Add(jd[i][GlobalData.CloudID].ToString().Trim());
 
-            if (!GlobalData.CloudIdData.ContainsKey(((JsonData)jd[i]["cloudName"]).ToString().Trim()))
+            if (!GlobalData.CloudIdData.ContainsKey(jd[i][GlobalData.CloudName].ToString().Trim()))
             {
 
-                GlobalData.CloudIdData.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim(), ((JsonData)jd[i]["cloudId"]).ToString().Trim());
+                GlobalData.CloudIdData.Add(jd[i][GlobalData.CloudName].ToString().Trim(), jd[i][GlobalData.CloudID].ToString().Trim());
 
             }
 
             //类别
-            if (jd[i].ContainsKey(GlobalData.ClassStyle) && ((JsonData)jd[i][GlobalData.ClassStyle]) != null)
+            if (jd[i].ContainsKey(GlobalData.ClassStyle) && jd[i][GlobalData.ClassStyle] != null)
             {
-                if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString())))
+                if (!GlobalData.ClassTypeIntData.ContainsKey(int.Parse(jd[i][GlobalData.ClassStyle].ToString())))
                 {
 
-                    GlobalData.ClassTypeIntData.Add(int.Parse(((JsonData)jd[i][GlobalData.ClassStyle]).ToString()), ((JsonData)jd[i]["cloudName"]).ToString().Trim());
+                    GlobalData.ClassTypeIntData.Add(int.Parse(jd[i][GlobalData.ClassStyle].ToString()), jd[i][GlobalData.CloudName].ToString().Trim());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 4)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 4)
                 {
-                    GlobalData.RenName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-                      Debug.Log("放置在人岛屿的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    GlobalData.RenName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+                      Debug.Log("放置在人岛屿的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 6)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 6)
                 {
-                    GlobalData.ChanName.Add(((JsonData)jd[i]["cloudName"]).ToString().Trim());
-                     Debug.Log("放置在产岛屿6的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    GlobalData.ChanName.Add(jd[i][GlobalData.CloudName].ToString().Trim());
+                     Debug.Log("放置在产岛屿6的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 0)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 0)
                 {
-                    Debug.Log("放置在主岛屿0的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    Debug.Log("放置在主岛屿0的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 1)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 1)
                 {
-                    Debug.Log("放置在供岛屿1的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    Debug.Log("放置在供岛屿1的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 2)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 2)
                 {
-                    Debug.Log("放置在略岛屿2的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    Debug.Log("放置在略岛屿2的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 3)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 3)
                 {
-                    Debug.Log("放置在财岛屿3的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    Debug.Log("放置在财岛屿3的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
 
-                if (int.Parse(((JsonData)jd[i]["cloudBelongType"]).ToString()) == 5)
+                if (int.Parse(jd[i][GlobalData.ClassStyle].ToString()) == 5)
                 {
-                    Debug.Log("放置在销岛屿5的名字是" + ((JsonData)jd[i]["cloudName"]).ToString());
+                    Debug.Log("放置在销岛屿5的名字是" + jd[i][GlobalData.CloudName].ToString());
                 }
             }
         }
