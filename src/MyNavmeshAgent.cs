@@ -49,7 +49,7 @@ public class MyNavmeshAgent : MonoBehaviour
 
     public Image guangQuan2;
 
-    int index2;
+    int clickCount;
 
     #region 输出云朵的课程名称
     public void GetAllName()
@@ -70,8 +70,7 @@ public class MyNavmeshAgent : MonoBehaviour
 	/// <returns>The index.</returns>
 	public int  GetIndex(string cloudName)
 	{
-		var index = 0;
-		index = GlobalData.AllCloudName.IndexOf(cloudName);
+		var index = GlobalData.AllCloudName.IndexOf(cloudName);
 		if (index != -1)
 		{
 			return index;
@@ -104,7 +103,7 @@ public class MyNavmeshAgent : MonoBehaviour
       {
 			if (i < name.Count)
 			{
-		allText[i].text = name[i].ToString().Trim();
+		allText[i].text = name[i].Trim();
 
 		allClick[i].SeekID = GlobalData.AllCloudID[i];
 
@@ -596,7 +595,7 @@ public class MyNavmeshAgent : MonoBehaviour
 
     void DoEffectOnClickGound()
     {
-        if(index2%2==0)
+        if(clickCount%2==0)
         {
 			ClickPathsIni1();
             heidianpos.transform.position = WorldClickPosition;
@@ -616,7 +615,7 @@ public class MyNavmeshAgent : MonoBehaviour
             guangQuan2.DOFade(0f, 1f).OnComplete(guangQuanEffectComplete);
             guangQuan2.transform.DOScale(new Vector3(2f, 2f, 2f), 0.3f).OnComplete(ClickPathsOver);
         }
-        index2++;
+        clickCount++;
 
     }
 	#region 路径点击特效

@@ -63,7 +63,7 @@ public class SendAndGetMessage : MonoBehaviour
 	{
         myAgent = GameObject.Find("AiDa").GetComponent<MyNavmeshAgent>();
 
-        OlnyToMessage();
+        OnlyToMessage();
 	}
     #endregion
 
@@ -193,7 +193,7 @@ public class SendAndGetMessage : MonoBehaviour
     }
 
 
-    void OlnyToMessage()
+    void OnlyToMessage()
     {
         string m_Message = "UnityEntering";
 
@@ -207,10 +207,8 @@ public class SendAndGetMessage : MonoBehaviour
       
         if (CloudID != null)
         {
-            string m_Message = CloudID;
-
             Debug.Log("发送的课程ID信息是=" + CloudID);
-            AnAndIosSendMessage(m_Message);
+            AnAndIosSendMessage(CloudID);
         }
         else
         {
