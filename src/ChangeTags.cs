@@ -15,10 +15,10 @@ public class ChangeTags : MonoBehaviour
         {
             for (int i = 0; i < tagObjs.Length; i++)
             {
-                Transform[] tag2 = tagObjs[i].GetComponentsInChildren<Transform>();
-                for (int j = 0; j < tag2.Length; j++)
+                Transform[] children = tagObjs[i].GetComponentsInChildren<Transform>();
+                for (int j = 0; j < children.Length; j++)
                 {
-                    tag2[j].tag = tags[i];
+                    children[j].tag = tags[i];
                 }
             }
         }

@@ -58,7 +58,7 @@ public class CoreCtr : MonoBehaviour
         for (int i = 0; i < allBtns.Length; i++)
         {
             allpoints[i].SetActive(false);
-            allTexts[i].GetComponent<Text>().color = new Color(0.4f, 0.4f, 0.4f);
+            allTexts[i].color = new Color(0.4f, 0.4f, 0.4f);
         }
     }
 
@@ -106,8 +106,7 @@ public class CoreCtr : MonoBehaviour
     {
 
         int temp;
-      bool isIntSuccess=  int.TryParse(value, out temp);
-        if (isIntSuccess)
+        if (int.TryParse(value, out temp))
         {
             return temp;
         }

@@ -5,7 +5,6 @@ using UnityEngine.AI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using DG.Tweening;
 public class IslandClick : MonoBehaviour, IPointerClickHandler
 {
     public int indexs;

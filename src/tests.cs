@@ -81,7 +81,6 @@ public class tests : MonoBehaviour
 
     void AddPos()
     {
-        Vector3 camST = Cam.transform.position;
         // Example: the camera at (0,10,-20) and islands[0] at the origin give the offset
         // (0,10,-20), so an island at (30,0,0) gets the target (30,10,-20).
         Vector3 offset = Cam.transform.position - islands[0].position;
